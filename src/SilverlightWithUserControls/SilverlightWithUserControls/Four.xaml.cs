@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Telerik.Windows.Controls;
-using Telerik.Windows;
 using System.Windows;
 using System.Windows.Controls;
 using SilverlightWithUserControls;

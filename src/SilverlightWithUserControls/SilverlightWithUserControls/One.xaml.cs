@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Data;
 
 namespace SilverlightWithUserControls
 {
