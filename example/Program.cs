@@ -57,12 +57,12 @@ namespace Example
 
         private static void Write(object element, string indent)
         {
-            string line = element.GetType().Name + " " + ((FrameworkElement)element).Name;
+            string line = (element.GetType().Name + " " + ((FrameworkElement)element).Name).TrimEnd();
             if (element is Button button)
             {
                 line += " \"" + button.Content + "\"";
             }
-            Console.WriteLine(indent + (element is RadChart chart ? Describe(chart) : line.TrimEnd()));
+            Console.WriteLine(indent + (element is RadChart chart ? Describe(chart) : line));
             foreach (var child in Children(element))
             {
                 Write(child, indent + "  ");

@@ -73,9 +73,16 @@ namespace System.Windows
     public class FrameworkElement : UIElement
     {
         internal readonly Dictionary<string, object> NameScope = new Dictionary<string, object>();
+        internal readonly List<Action<object>> Bindings = new List<Action<object>>();
+        private object dataContext;
+
         public string Name { get; set; }
 
-        public object DataContext { get; set; }
+        public object DataContext
+        {
+            get { return this.dataContext; }
+            set { this.dataContext = value; this.Bindings.ForEach(binding => binding(value)); }
+        }
 
         public object FindName(string name)
         {

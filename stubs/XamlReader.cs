@@ -36,7 +36,7 @@ namespace System.Windows
                 }
                 else if (attribute.Name.Namespace != X && !name.Contains('.'))
                 {
-                    target.GetType().GetProperty(name).SetValue(target, attribute.Value);
+                    this.Set(target, name, attribute.Value);
                 }
             }
 
@@ -68,6 +68,27 @@ namespace System.Windows
             object created = Activator.CreateInstance(type);
             this.Fill(created, element);
             return created;
+        }
+
+        // Hooks an event to the page's method of that name; sets a property from the page's DataContext
+        // each time that is set where the value is {Binding Path}, else from the string.
+        private void Set(object target, string name, string value)
+        {
+            var handled = target.GetType().GetEvent(name);
+            var property = target.GetType().GetProperty(name);
+            if (handled != null)
+            {
+                handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, this.page, value));
+            }
+            else if (value.StartsWith("{Binding "))
+            {
+                string path = value.Substring(9).TrimEnd('}').Trim();
+                ((FrameworkElement)this.page).Bindings.Add(context => property.SetValue(target, context.GetType().GetProperty(path).GetValue(context)));
+            }
+            else
+            {
+                property.SetValue(target, value);
+            }
         }
 
         // Adds the child to the property where it is a collection, else sets it.

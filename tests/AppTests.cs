@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.Charting;
 using Xunit;
 
 namespace SilverlightWithUserControls.Tests
@@ -29,6 +31,59 @@ namespace SilverlightWithUserControls.Tests
             Assert.Equal(
                 Enumerable.Range(0, 20).Select(i => i + " FirstCol " + i + " SecondCol " + i + " ThirdCol"),
                 grid.ItemsSource.Cast<GridItem>().Select(r => r.FirstCol + " " + r.SecondCol + " " + r.ThirdCol));
+        }
+
+        private static void Click(Two two, string caption)
+        {
+            var buttons = (Panel)((Grid)two.FindName("LayoutRoot")).Children[0];
+            buttons.Children.Cast<Button>().Single(b => (string)b.Content == caption).OnClick();
+        }
+
+        [Fact]
+        public void TwoChartsTwelveYearsOfHourlyTemperatures()
+        {
+            var chart = (RadChart)((Two)StartTiles().Items[1]).FindName("RadChart1");
+            var data = chart.ItemsSource.Cast<TemperatureData>().ToList();
+            Assert.Equal(12 * 365 * 24, data.Count);
+            Assert.Equal(new DateTime(2000, 1, 1), data[0].Date);
+            Assert.All(data, d => Assert.InRange(d.Temperature, -15, 34));
+        }
+
+        [Fact]
+        public void ZoomButtonsZoomToTheEndAndSetTheLabels()
+        {
+            var two = (Two)StartTiles().Items[1];
+            var area = ((RadChart)two.FindName("RadChart1")).DefaultView.ChartArea;
+            var steps = new[]
+            {
+                Tuple.Create("1 Year", 1.0 / 12, "MMMM yyyy"),
+                Tuple.Create("6 Months", 1.0 / 24, "dd MMM yyyy"),
+                Tuple.Create("1 Month", 1.0 / 144, "dd MMM yyyy"),
+                Tuple.Create("1 Week", 0.0016, "dd-MMM (HH:mm)"),
+            };
+            foreach (var step in steps)
+            {
+                Click(two, step.Item1);
+                Assert.Equal(1.0, area.ZoomScrollSettingsX.RangeEnd);
+                Assert.Equal(step.Item2, area.ZoomScrollSettingsX.Range, 10);
+                Assert.Equal(step.Item3, area.AxisX.DefaultLabelFormat);
+                Assert.Equal(2, area.AxisX.StepLabelLevelCount);
+            }
+        }
+
+        [Fact]
+        public void ZoomButtonMovesOnlyTheEndOfAnEarlierRange()
+        {
+            var two = (Two)StartTiles().Items[1];
+            var area = ((RadChart)two.FindName("RadChart1")).DefaultView.ChartArea;
+            area.ZoomScrollSettingsX.SetSelectionRange(0.1, 0.9);
+            Assert.Equal("yyyy", area.AxisX.DefaultLabelFormat);
+            Assert.Equal(1, area.AxisX.StepLabelLevelCount);
+
+            Click(two, "1 Week");
+            Assert.Equal(0.1, area.ZoomScrollSettingsX.RangeStart);
+            Assert.Equal(0.1016, area.ZoomScrollSettingsX.RangeEnd, 10);
+            Assert.Equal("dd-MMM (HH:mm)", area.AxisX.DefaultLabelFormat);
         }
 
         [Fact]

@@ -12,6 +12,7 @@ namespace SilverlightWithUserControls
         public Two()
         {
             this.InitializeComponent();
+            this.RadChart1.DefaultView.ChartArea.ZoomScrollSettingsX.PropertyChanged += this.ZoomScrollSettingsX_PropertyChanged;
 
             this.DataContext = new TwoViewModel();
         }
