@@ -111,7 +111,7 @@ namespace System.Windows.Threading
             }
             catch (Exception e)
             {
-                if (Application.Current == null || !Application.Current.Report(e))
+                if (!Application.Current.Report(e))
                 {
                     throw;
                 }

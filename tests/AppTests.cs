@@ -33,6 +33,11 @@ namespace SilverlightWithUserControls.Tests
                 grid.ItemsSource.Cast<GridItem>().Select(r => r.FirstCol + " " + r.SecondCol + " " + r.ThirdCol));
         }
 
+        private static ChartArea Area(Two two)
+        {
+            return ((RadChart)two.FindName("RadChart1")).DefaultView.ChartArea;
+        }
+
         private static void Click(Two two, string caption)
         {
             var buttons = (Panel)((Grid)two.FindName("LayoutRoot")).Children[0];
@@ -49,33 +54,27 @@ namespace SilverlightWithUserControls.Tests
             Assert.All(data, d => Assert.InRange(d.Temperature, -15, 34));
         }
 
-        [Fact]
-        public void ZoomButtonsZoomToTheEndAndSetTheLabels()
+        [Theory]
+        [InlineData("1 Year", 1.0 / 12, "MMMM yyyy")]
+        [InlineData("6 Months", 1.0 / 24, "dd MMM yyyy")]
+        [InlineData("1 Month", 1.0 / 144, "dd MMM yyyy")]
+        [InlineData("1 Week", 0.0016, "dd-MMM (HH:mm)")]
+        public void ZoomButtonZoomsToTheEndAndSetsTheLabels(string caption, double range, string format)
         {
             var two = (Two)StartTiles().Items[1];
-            var area = ((RadChart)two.FindName("RadChart1")).DefaultView.ChartArea;
-            var steps = new[]
-            {
-                Tuple.Create("1 Year", 1.0 / 12, "MMMM yyyy"),
-                Tuple.Create("6 Months", 1.0 / 24, "dd MMM yyyy"),
-                Tuple.Create("1 Month", 1.0 / 144, "dd MMM yyyy"),
-                Tuple.Create("1 Week", 0.0016, "dd-MMM (HH:mm)"),
-            };
-            foreach (var step in steps)
-            {
-                Click(two, step.Item1);
-                Assert.Equal(1.0, area.ZoomScrollSettingsX.RangeEnd);
-                Assert.Equal(step.Item2, area.ZoomScrollSettingsX.Range, 10);
-                Assert.Equal(step.Item3, area.AxisX.DefaultLabelFormat);
-                Assert.Equal(2, area.AxisX.StepLabelLevelCount);
-            }
+            var area = Area(two);
+            Click(two, caption);
+            Assert.Equal(1.0, area.ZoomScrollSettingsX.RangeEnd);
+            Assert.Equal(range, area.ZoomScrollSettingsX.Range, 10);
+            Assert.Equal(format, area.AxisX.DefaultLabelFormat);
+            Assert.Equal(2, area.AxisX.StepLabelLevelCount);
         }
 
         [Fact]
         public void ZoomButtonMovesOnlyTheEndOfAnEarlierRange()
         {
             var two = (Two)StartTiles().Items[1];
-            var area = ((RadChart)two.FindName("RadChart1")).DefaultView.ChartArea;
+            var area = Area(two);
             area.ZoomScrollSettingsX.SetSelectionRange(0.1, 0.9);
             Assert.Equal("yyyy", area.AxisX.DefaultLabelFormat);
             Assert.Equal(1, area.AxisX.StepLabelLevelCount);
