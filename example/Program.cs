@@ -47,7 +47,7 @@ namespace Example
             {
                 return panel.Children;
             }
-            return (element as ItemsControl)?.Items ?? new List<object>();
+            return (element as ItemsControl)?.Items ?? Enumerable.Empty<object>();
         }
 
         private static IEnumerable<object> Elements(object element)
