@@ -13,7 +13,7 @@ namespace SilverlightWithUserControls
 
         #region Data
 
-        private System.Random r = new System.Random();
+        private Random random = new Random();
 
         private List<TemperatureData> _data;
 
@@ -58,12 +58,12 @@ namespace SilverlightWithUserControls
 
         private static double CalculateBaseTemperatureValue(int day)
         {
-            return Math.Sin(((double)day / 365.0 * 2.0 * Math.PI) - (0.5 * Math.PI));
+            return Math.Sin((day / 365.0 * 2.0 * Math.PI) - (0.5 * Math.PI));
         }
 
         private double TranslateTemperatureValue(double baseTemperatureValue)
         {
-            return ((baseTemperatureValue + 1.0) * 20.0) - 10.0 + r.Next(-5, 5);
+            return ((baseTemperatureValue + 1.0) * 20.0) - 10.0 + random.Next(-5, 5);
         }
 
         #endregion
