@@ -27,12 +27,12 @@ namespace SilverlightWithUserControls
                 RadChart1.DefaultView.ChartArea.AxisX.DefaultLabelFormat = "yyyy";
                 RadChart1.DefaultView.ChartArea.AxisX.StepLabelLevelCount = 1;
             }
-            else if (range > 0.08333333333333333)
+            else if (range > 1.0 / 12)
             {
                 RadChart1.DefaultView.ChartArea.AxisX.DefaultLabelFormat = "MMMM yyyy";
                 RadChart1.DefaultView.ChartArea.AxisX.StepLabelLevelCount = 2;
             }
-            else if (range > 0.0027777777777777775)
+            else if (range > 1.0 / 12 / 30)
             {
                 RadChart1.DefaultView.ChartArea.AxisX.DefaultLabelFormat = "dd MMM yyyy";
                 RadChart1.DefaultView.ChartArea.AxisX.StepLabelLevelCount = 2;
@@ -46,17 +46,17 @@ namespace SilverlightWithUserControls
 
         private void OneYear_Click(object sender, RoutedEventArgs e)
         {
-            SetRange(0.08333333333333333); 
+            SetRange(1.0 / 12); 
         }
 
         private void SixMonths_Click(object sender, RoutedEventArgs e)
         {
-            SetRange(0.041666666666666664);
+            SetRange(1.0 / 24);
         }
 
         private void OneMonth_Click(object sender, RoutedEventArgs e)
         {
-            SetRange(0.006944444444444444);
+            SetRange(1.0 / 144);
         }
 
         private void OneWeek_Click(object sender, RoutedEventArgs e)
