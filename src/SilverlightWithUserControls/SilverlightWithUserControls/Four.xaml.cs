@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using Telerik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;
-using SilverlightWithUserControls;
 
 namespace SilverlightWithUserControls
 {
